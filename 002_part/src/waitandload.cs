@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class waitandload : MonoBehaviour {
+	
+	public string level = "FourBloods (Level 1)";
+	public int delay = 1;	
+	
+	public void Load()
+	{
+	Application.LoadLevel("bedroom revolve");
+	}
+	
+	public void Main()
+	{
+		// Load runs delay seconds after Main is called, 1 second by default.
+		Invoke("Load", delay);
+	}
+}
