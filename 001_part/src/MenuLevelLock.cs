@@ -170,10 +170,10 @@ public class MenuLevelLock : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Main is not a Unity message, so it runs only if something calls it; until then all slots
-	/// stay 0 and only level 1 is open. A missing key reads as 0.
+	/// The engine calls Start when the menu starts, so the saved progress is read before the first
+	/// Update. A missing key reads as 0, which keeps its level locked.
 	/// </summary>
-	public virtual void Main()
+	public virtual void Start()
 	{
 		levelReached1 = PlayerPrefs.GetInt( "SavedLevel1" );
 		levelReached2 = PlayerPrefs.GetInt( "SavedLevel2" );

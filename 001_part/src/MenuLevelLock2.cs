@@ -167,10 +167,9 @@ public class MenuLevelLock2 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Not called by Unity itself; unless invoked, all slots stay 0, and absent keys also read as
-	/// 0.
+	/// Called by the engine when the menu starts; absent keys read as 0.
 	/// </summary>
-	public virtual void Main()
+	public virtual void Start()
 	{
 		levelReached7 = PlayerPrefs.GetInt( "SavedLevel7" );
 		levelReached8 = PlayerPrefs.GetInt( "SavedLevel8" );

@@ -168,10 +168,9 @@ public class MenuLevelLock3 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unity does not call Main on its own; without a caller every slot remains 0. Missing keys
-	/// return 0.
+	/// The engine calls Start when the menu starts. Missing keys return 0.
 	/// </summary>
-	public virtual void Main()
+	public virtual void Start()
 	{
 		levelReached13 = PlayerPrefs.GetInt( "SavedLevel13" );
 		levelReached14 = PlayerPrefs.GetInt( "SavedLevel14" );

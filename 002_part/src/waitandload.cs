@@ -10,9 +10,9 @@ public class waitandload : MonoBehaviour {
 	Application.LoadLevel("bedroom revolve");
 	}
 	
-	public void Main()
+	public void Start()
 	{
-		// Load runs delay seconds after Main is called, 1 second by default.
+		// Load runs delay seconds after the scene starts, 1 second by default.
 		Invoke("Load", delay);
 	}
 }

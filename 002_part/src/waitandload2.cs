@@ -10,9 +10,9 @@ public class waitandload2 : MonoBehaviour {
 		Application.LoadLevel("loadingarmedunity");
 	}
 	
-	public void Main()
+	public void Start()
 	{
-		// Load runs delay seconds after Main is called, 5 seconds by default.
+		// Load runs delay seconds after the scene starts, 5 seconds by default.
 		Invoke("Load", delay);
 	}
 }
