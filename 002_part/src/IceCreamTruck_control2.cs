@@ -101,6 +101,8 @@ public class IceCreamTruck_control2 : MonoBehaviour {
   /// </summary>
   void Start (){
 	transform.rigidbody.centerOfMass = new Vector3(0,0.75f,0.15f);
+	engineStartup.Play();
+	engineStarted = true;
 	if (Application.isWebPlayer) {
 		danceStrength.x = 100;
 		danceStrength.y = 240;
@@ -210,8 +212,7 @@ public class IceCreamTruck_control2 : MonoBehaviour {
 		float directionInput=Input.GetAxis("Vertical");
 		float turnInput=Input.GetAxis("Horizontal")*(30+rotation);
 
-  // Nothing sets engineStarted in this class, so throttle, engine sound and jumping stay off until
-  // something else sets it.
+  // Start starts the engine; throttle, engine sound and jumping work from then on.
   if(engineStarted == true) {
     if(directionInput >= 0) {
   		engineReverse.volume = 0;
