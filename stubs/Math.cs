@@ -129,7 +129,7 @@ namespace UnityEngine
 		/// <summary>A whole number from min up to max, max excluded.</summary>
 		public static int Range(int min, int max)
 		{
-			return max <= min ? min : source.Next(min, max);
+			return source.Next(min, max);
 		}
 	}
 }

@@ -266,7 +266,6 @@ namespace UnityEngine
 	{
 		internal static double now;
 		public static float deltaTime = 0.02f;
-		public static float time { get { return (float)now; } }
 	}
 
 	/// <summary>A working key-value store of whole numbers, kept in memory.</summary>
