@@ -226,7 +226,13 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Scripts()
 		{
-			return scene.Where(g => g.active).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(s => s.enabled).ToList();
+			return Active<MonoBehaviour>().Where(s => s.enabled).ToList();
+		}
+
+		/// <summary>The components of type T on the scene's active objects.</summary>
+		internal static IEnumerable<T> Active<T>()
+		{
+			return scene.Where(g => g.active).SelectMany(g => g.components).OfType<T>();
 		}
 
 		static bool Alive(Component component)

@@ -44,7 +44,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit();
 			Vector3 d = ray.direction * (1f / ray.direction.magnitude);
-			foreach (Collider box in Engine.scene.Where(g => g.active).SelectMany(g => g.components).OfType<Collider>())
+			foreach (Collider box in Engine.Active<Collider>())
 			{
 				Vector3 low = box.transform.position - box.size * 0.5f, high = box.transform.position + box.size * 0.5f;
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
@@ -74,7 +74,7 @@ namespace UnityEngine
 		/// <summary>The first camera of an active object tagged MainCamera.</summary>
 		public static Camera main
 		{
-			get { return Engine.scene.Where(g => g.active && g.tag == "MainCamera").Select(g => g.camera).FirstOrDefault(c => c != null); }
+			get { return Engine.Active<Camera>().FirstOrDefault(c => c.tag == "MainCamera"); }
 		}
 
 		/// <summary>A plain view: along +z from the camera's position, one world unit per screen unit.</summary>
