@@ -8,13 +8,12 @@ public class BackoffCamera : MonoBehaviour {
 
 	// Update is called once per frame
 	public void Update () {
-		bool isTrue= true;
 		if(Input.GetKeyDown(KeyCode.K))
 		{
 			// K toggles between the zoom and default field of view.
 			isZoomed=!isZoomed;
 		}
-		if(isZoomed==isTrue)
+		if(isZoomed)
 		{
 			// Eases a share of the gap each frame; smoothness 5 at 0.02 s moves 10%.
 			camera.fieldOfView=Mathf.Lerp(camera.fieldOfView,zoom,Time.deltaTime*smoothness);
