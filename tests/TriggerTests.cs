@@ -41,7 +41,7 @@ public class TriggerTests
 		PlayerPrefs.SetInt("score", 20);
 		GameObject player = new GameObject("Player");
 		player.AddComponent<AudioSource>();
-		a counter = player.AddComponent<a>();
+		CoinScore counter = player.AddComponent<CoinScore>();
 		counter.GuiScore = new GameObject("Score").AddComponent<GUIText>();
 		counter.coinsound = Scenes.Clip("Coin", 1);
 		Engine.Step();

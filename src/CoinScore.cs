@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class a : MonoBehaviour {
+public class CoinScore : MonoBehaviour {
 	public int score;
 	public GUIText GuiScore;
 	public AudioClip coinsound;
