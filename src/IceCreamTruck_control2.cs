@@ -294,40 +294,40 @@ public class IceCreamTruck_control2 : MonoBehaviour {
 		P2+=Time.deltaTime/10;
 		P3+=Time.deltaTime/10;
 		P4+=Time.deltaTime/10;
-		RaycastHit outHit;
-		if (Physics.Raycast(wheelFrontLeft.transform.position, direction, out outHit)) {
+		RaycastHit hitFrontLeft;
+		if (Physics.Raycast(wheelFrontLeft.transform.position, direction, out hitFrontLeft)) {
 			// Inside suspensionRelax, the tyre follows the ground at 0.31 minus the hit distance:
 			// a hit at 0.2 puts the tyre at 0.11. Farther away, it eases down toward -0.15.
-			if(outHit.distance<suspensionRelax) {
+			if(hitFrontLeft.distance<suspensionRelax) {
 			  P1 = 0;
-			  tireFrontLeft.localPosition=new Vector3(tireFrontLeft.localPosition.x, 0.31f-outHit.distance, tireFrontLeft.localPosition.z);
+			  tireFrontLeft.localPosition=new Vector3(tireFrontLeft.localPosition.x, 0.31f-hitFrontLeft.distance, tireFrontLeft.localPosition.z);
 			} else {
 			  tireFrontLeft.localPosition=new Vector3(tireFrontLeft.localPosition.x, Mathf.Lerp(tireFrontLeft.localPosition.y, -0.15f, P1), tireFrontLeft.localPosition.z);
 			}
 		}
-		RaycastHit outHit4;
-		if (Physics.Raycast(wheelFrontRight.transform.position, direction, out outHit4)) {
-			if(outHit4.distance<suspensionRelax) {
+		RaycastHit hitFrontRight;
+		if (Physics.Raycast(wheelFrontRight.transform.position, direction, out hitFrontRight)) {
+			if(hitFrontRight.distance<suspensionRelax) {
 			  P2 = 0;
-			  tireFrontRight.localPosition=new Vector3(tireFrontRight.localPosition.x, 0.31f-outHit4.distance, tireFrontRight.localPosition.z);
+			  tireFrontRight.localPosition=new Vector3(tireFrontRight.localPosition.x, 0.31f-hitFrontRight.distance, tireFrontRight.localPosition.z);
 			} else {
 			  tireFrontRight.localPosition=new Vector3(tireFrontRight.localPosition.x, Mathf.Lerp(tireFrontRight.localPosition.y, -0.15f, P2), tireFrontRight.localPosition.z);
 			}
 		}
-		RaycastHit outHit2;
-		if (Physics.Raycast(wheelBackLeft.transform.position, direction, out outHit2)) {
-			if(outHit2.distance<suspensionRelax) {
+		RaycastHit hitBackLeft;
+		if (Physics.Raycast(wheelBackLeft.transform.position, direction, out hitBackLeft)) {
+			if(hitBackLeft.distance<suspensionRelax) {
 			  P3 = 0;
-			  tireBackLeft.localPosition=new Vector3(tireBackLeft.localPosition.x, 0.31f-outHit2.distance, tireBackLeft.localPosition.z);
+			  tireBackLeft.localPosition=new Vector3(tireBackLeft.localPosition.x, 0.31f-hitBackLeft.distance, tireBackLeft.localPosition.z);
 			} else {
 			  tireBackLeft.localPosition=new Vector3(tireBackLeft.localPosition.x, Mathf.Lerp(tireBackLeft.localPosition.y, -0.15f, P3), tireBackLeft.localPosition.z);
 			}
 		}
-		RaycastHit outHit3;
-		if (Physics.Raycast(wheelBackRight.transform.position, direction, out outHit3)) {
-			if(outHit3.distance<suspensionRelax) {
+		RaycastHit hitBackRight;
+		if (Physics.Raycast(wheelBackRight.transform.position, direction, out hitBackRight)) {
+			if(hitBackRight.distance<suspensionRelax) {
 			  P4 = 0;
-			  tireBackRight.localPosition=new Vector3(tireBackRight.localPosition.x, 0.31f-outHit3.distance, tireBackRight.localPosition.z);
+			  tireBackRight.localPosition=new Vector3(tireBackRight.localPosition.x, 0.31f-hitBackRight.distance, tireBackRight.localPosition.z);
 			} else {
 			  tireBackRight.localPosition=new Vector3(tireBackRight.localPosition.x, Mathf.Lerp(tireBackRight.localPosition.y, -0.15f, P4), tireBackRight.localPosition.z);
 			}
